@@ -1,0 +1,12 @@
+namespace CoreTempTranslator.Memento
+{
+    /// <summary>
+    /// Memento state for the RightToLeft property.
+    /// </summary>
+    internal partial class RightToLeftMemento : IMementoState
+    {
+        public RightToLeftMemento()
+        {
+        }
+    }
+}
