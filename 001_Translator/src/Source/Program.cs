@@ -203,7 +203,7 @@ namespace CoreTempTranslator
     #endregion
 
     #region Variables
-    private Logger m_Logger = new Logger(@"Translator", LoggingTargets.File | LoggingTargets.DebugConsole, LoggingMode.Overwrite);
+    private Logger m_Logger = new Logger(@"Translator", LoggingTargets.TextFile | LoggingTargets.Debug, LoggingMode.Create);
     private string m_Resource = String.Empty;
     private string m_Header = String.Empty;
     private CoreTempLanguage m_LanguageInfo = new CoreTempLanguage();

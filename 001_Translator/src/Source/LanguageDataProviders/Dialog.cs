@@ -93,7 +93,7 @@ namespace CoreTempTranslator.LanguageDataProviders
     /// <value><c>true</c> if the entry is editable; otherwise, <c>false</c>.</value>
     public bool IsEditable
     {
-      get { return m_Dialog.Caption != String.Empty; }
+      get { return m_Dialog.Caption != string.Empty; }
     }
 
     /// <summary>
@@ -102,10 +102,10 @@ namespace CoreTempTranslator.LanguageDataProviders
     /// <value>The text.</value>
     public string Text
     {
-      get { return (m_Dialog.Caption != String.Empty) ? m_Dialog.Caption : m_Dialog.IdName; }
+      get { return (m_Dialog.Caption != string.Empty) ? m_Dialog.Caption : m_Dialog.IdName; }
       set
       {
-        if(m_Dialog.Caption != String.Empty)
+        if(m_Dialog.Caption != string.Empty)
         {
           m_Dialog.Caption = value;
         }

@@ -40,7 +40,7 @@ namespace CoreTempTranslator.LanguageDataProviders
     /// <value>The language item name.</value>
     public string IdName
     {
-      get { return String.Empty; }
+      get { return string.Empty; }
     }
 
     /// <summary>
