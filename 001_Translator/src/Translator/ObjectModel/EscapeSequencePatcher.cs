@@ -20,8 +20,8 @@ namespace CoreTempTranslator.ObjectModel
 
         public EscapeSequencePatcher()
         {
-            m_XmlEntitiesEncoded.Add("$$$#13;", "\n");
-            m_XmlEntitiesEncoded.Add("$$$#10;", "\r");
+            m_XmlEntitiesEncoded.Add("$$$#13;", "\r");
+            m_XmlEntitiesEncoded.Add("$$$#10;", "\n");
             m_XmlEntitiesEncoded.Add("$$$#9;", "\t");
 
             m_XmlEntities.Add("&#13;", @"$$$#13;");
