@@ -49,12 +49,15 @@ namespace CoreTempTranslator.Memento
             }
         }
 
-        public void Undo()
+        public IMementoState Undo()
         {
+            IMementoState result = null;
+
             if (r_UndoStack.Count > 0)
             {
                 IMementoState state = r_UndoStack.Pop();
-                r_RedoStack.Push(state.Restore());
+                result = state.Restore();
+                r_RedoStack.Push(result);
 
                 if (r_UndoStack.Count == 0)
                 {
@@ -66,14 +69,19 @@ namespace CoreTempTranslator.Memento
                     OnRedoStackNotEmpty();
                 }
             }
+
+            return result;
         }
 
-        public void Redo()
+        public IMementoState Redo()
         {
+            IMementoState result = null;
+
             if (r_RedoStack.Count > 0)
             {
                 IMementoState state = r_RedoStack.Pop();
-                r_UndoStack.Push(state.Restore());
+                result = state.Restore();
+                r_UndoStack.Push(result);
 
                 if (r_RedoStack.Count == 0)
                 {
@@ -85,6 +93,8 @@ namespace CoreTempTranslator.Memento
                     OnUndoStackNotEmpty();
                 }
             }
+
+            return result;
         }
 
         #endregion
