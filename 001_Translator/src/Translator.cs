@@ -94,6 +94,7 @@ namespace CoreTempTranslator
 
     private void buildTree()
     {
+      m_TreeView.SelectedNode = null;
       m_TreeView.Nodes.Clear();
       m_TreeView.Nodes.AddRange(createNodes(m_CoreTemp, out m_Culture));
       showNode();

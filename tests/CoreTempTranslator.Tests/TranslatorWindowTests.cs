@@ -266,6 +266,8 @@ namespace CoreTempTranslator.Tests
 
             m_Window.MergeFile(m_Folder.WriteLng("german.lng", "Deutsch", "&amp;Datei", "&amp;Beenden", "Info", "Name", "Hallo"));
 
+            Assert.Null(tree.SelectedNode);
+            Assert.Equal(string.Empty, edit.Text);
             Assert.Equal("Deutsch", tree.Nodes[0].Nodes[0].Text);
             Assert.Equal(new[] { "&Datei", "&Beenden" }, tree.Nodes[1].Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Equal("Info", tree.Nodes[2].Nodes[0].Text);

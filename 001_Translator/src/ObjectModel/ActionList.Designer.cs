@@ -36,7 +36,7 @@ namespace CoreTempTranslator.ObjectModel
             // 
             this.m_ActionLabel.Dock = System.Windows.Forms.DockStyle.Top;
             this.m_ActionLabel.Name = "m_ActionLabel";
-            this.m_ActionLabel.Size = new System.Drawing.Size(250, 20);
+            this.m_ActionLabel.Size = new System.Drawing.Size(350, 20);
             this.m_ActionLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // m_ActionListBox
@@ -48,7 +48,7 @@ namespace CoreTempTranslator.ObjectModel
             // 
             // ActionList
             // 
-            this.ClientSize = new System.Drawing.Size(250, 150);
+            this.ClientSize = new System.Drawing.Size(350, 150);
             this.Controls.Add(this.m_ActionListBox);
             this.Controls.Add(this.m_ActionLabel);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
