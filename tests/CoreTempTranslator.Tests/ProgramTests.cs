@@ -23,13 +23,19 @@ namespace CoreTempTranslator.Tests
             "#define IDD_ABOUTBOX 100\r\n#define IDR_MAINMENU 128\r\n#define IDC_STATIC -1\r\n#define IDC_NAME 1001\r\n#define IDC_HEBREW   1002\r\n"
             + "#define ID_FILE_EXIT 32771\r\n#define ID_HELP_ABOUT 32772\r\n#define IDS_HELLO 200\r\n#define IDS_TWO_LINES 201\r\n";
 
+        private static TempFolder sources()
+        {
+            TempFolder l_Folder = new TempFolder();
+            l_Folder.Write("res.rc", k_Resource);
+            l_Folder.Write("res.h", k_Header);
+            return l_Folder;
+        }
+
         [Fact]
         public void Template_IsWrittenFromTheResourceScriptAndItsHeader()
         {
-            using (TempFolder l_Folder = new TempFolder())
+            using (TempFolder l_Folder = sources())
             {
-                l_Folder.Write("res.rc", k_Resource);
-                l_Folder.Write("res.h", k_Header);
 
                 Assert.Equal(0, l_Folder.Run("/rc:res.rc /h:res.h /c:he-IL /n:Hebrew /rtl"));
 
@@ -55,10 +61,8 @@ namespace CoreTempTranslator.Tests
         [Fact]
         public void Template_IsWrittenToTheNamedFile_WhenThatDoesNotExistYet()
         {
-            using (TempFolder l_Folder = new TempFolder())
+            using (TempFolder l_Folder = sources())
             {
-                l_Folder.Write("res.rc", k_Resource);
-                l_Folder.Write("res.h", k_Header);
 
                 Assert.Equal(0, l_Folder.Run("/rc:res.rc /h:res.h out.lng"));
 
@@ -73,10 +77,8 @@ namespace CoreTempTranslator.Tests
         [InlineData("nothere.lng /s", "The file \"nothere.lng\" doesn't exist.")]
         public void WrongCommandLine_IsLogged_AndExitsWithOne(string i_Arguments, params string[] i_Reasons)
         {
-            using (TempFolder l_Folder = new TempFolder())
+            using (TempFolder l_Folder = sources())
             {
-                l_Folder.Write("res.rc", k_Resource);
-                l_Folder.Write("res.h", k_Header);
 
                 Assert.Equal(1, l_Folder.Run(i_Arguments));
 
