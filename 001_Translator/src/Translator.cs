@@ -58,7 +58,7 @@ namespace CoreTempTranslator
       }
       else
       {
-        MessageBox.Show(this, string.Format(k_ErrorOpen, i_Path), k_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        showError(k_ErrorOpen, i_Path);
       }
     }
 
@@ -76,7 +76,7 @@ namespace CoreTempTranslator
       }
       else
       {
-        MessageBox.Show(this, string.Format(k_ErrorOpen, i_Path), k_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        showError(k_ErrorOpen, i_Path);
       }
     }
     #endregion
@@ -202,6 +202,11 @@ namespace CoreTempTranslator
       }
     }
 
+    private void showError(string i_Format, string i_Path)
+    {
+      MessageBox.Show(this, string.Format(i_Format, i_Path), k_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+    }
+
     private void saveFile(string i_Path)
     {
       m_CoreTemp.Language.Culture = m_Culture.Text;
@@ -212,7 +217,7 @@ namespace CoreTempTranslator
       }
       else
       {
-        MessageBox.Show(this, string.Format(k_ErrorSave, i_Path), k_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        showError(k_ErrorSave, i_Path);
       }
     }
     #endregion
