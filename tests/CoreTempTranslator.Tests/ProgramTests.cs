@@ -59,7 +59,7 @@ namespace CoreTempTranslator.Tests
         }
 
         [Fact]
-        public void Template_IsWrittenToTheNamedFile_WhenThatDoesNotExistYet()
+        public void Template_IsWrittenToTheNamedFile_WhetherOrNotItExists()
         {
             using (TempFolder l_Folder = sources())
             {
@@ -68,6 +68,10 @@ namespace CoreTempTranslator.Tests
 
                 Assert.True(File.Exists(l_Folder.File("out.lng")));
                 Assert.False(File.Exists(l_Folder.File("resLanguage.lng")));
+
+                l_Folder.WriteLng("old.lng", "Deutsch", "&amp;Datei", "&amp;Beenden", "Info", "Name:", "Hallo");
+                Assert.Equal(0, l_Folder.Run("/rc:res.rc /h:res.h /n:Hebrew old.lng"));
+                Assert.Equal(File.ReadAllText(l_Folder.File("out.lng")).Replace("[Launguage Name]", "Hebrew"), File.ReadAllText(l_Folder.File("old.lng")));
             }
         }
 

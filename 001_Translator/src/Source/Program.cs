@@ -179,13 +179,13 @@ namespace CoreTempTranslator
           Environment.ExitCode = 1;
         }
 
-        if (m_Xml != String.Empty && File.Exists(m_Xml))
-        {
-          m_ProgramMode = eProgramMode.Translator;
-        }
-        else if (m_Header != String.Empty && m_Resource != String.Empty)
+        if (m_Header != String.Empty && m_Resource != String.Empty)
         {
           m_ProgramMode = eProgramMode.ResourceParser;
+        }
+        else if (m_Xml != String.Empty && File.Exists(m_Xml))
+        {
+          m_ProgramMode = eProgramMode.Translator;
         }
       }
       else
