@@ -191,7 +191,7 @@ namespace CoreTempTranslator.ObjectModel
             m_Logger.Write(k_Parser, "Adding custom values");
             foreach (Match match in matches)
             {
-                idSplit = new List<string>(match.Value.Split(' '));
+                idSplit = new List<string>(match.Value.Split(' ', '\t'));
                 idSplit.RemoveAll(value => value == string.Empty);
 
                 if (Int32.TryParse(idSplit[2], out id))
@@ -224,7 +224,7 @@ namespace CoreTempTranslator.ObjectModel
                 foreach (Match match in matches)
                 {
                     str = new CoreTempString();
-                    str.IdName = match.Value.Substring(0, match.Value.IndexOf(' '));
+                    str.IdName = match.Value.Substring(0, match.Value.IndexOfAny(new char[] { ' ', '\t' }));
                     str.Value = match.Value.Substring(match.Value.IndexOf('"'));
                     str.Value = str.Value.Substring(1, str.Value.Length - 2);
                     str.Id = m_IdValues[str.IdName];
@@ -279,7 +279,7 @@ namespace CoreTempTranslator.ObjectModel
                 regEx = new Regex(k_RegexDialogId);
                 Match matchId = regEx.Match(rawDialog);
 
-                ids = matchId.Value.Split(' ');
+                ids = matchId.Value.Split(' ', '\t');
                 dialog.IdName = ids[0];
                 dialog.Id = m_IdValues[ids[0]];
 
@@ -354,7 +354,7 @@ namespace CoreTempTranslator.ObjectModel
                 regEx = new Regex(k_RegexMenuId);
                 Match matchId = regEx.Match(rawData);
 
-                coreTempMenu.IdName = matchId.Value.Substring(0, matchId.Value.IndexOf(' '));
+                coreTempMenu.IdName = matchId.Value.Substring(0, matchId.Value.IndexOfAny(new char[] { ' ', '\t' }));
                 coreTempMenu.Id = m_IdValues[coreTempMenu.IdName];
 
                 m_Logger.Write(k_Parser, coreTempMenu.IdName);
