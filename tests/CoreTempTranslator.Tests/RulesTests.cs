@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
+using System.Xml.Linq;
 using CoreTempTranslator.ObjectModel;
 using Logging;
 using Xunit;
@@ -17,9 +19,9 @@ namespace CoreTempTranslator.Tests
         {
             using (TempFolder l_Folder = new TempFolder())
             {
-                string l_Header = l_Folder.Write("res.h", "#define  IDD_MAIN    102\r\n#define IDC_STATIC   -1\r\n#define IDS_ONE 7\r\n// #define IDS_NOT_AN_ID text\r\n");
-                string l_Resource = l_Folder.Write("res.rc", "IDD_MAIN DIALOGEX 0, 0, 10, 10\r\nBEGIN\r\n    LTEXT \"Text\",IDC_STATIC,1,1,1,1\r\n    PUSHBUTTON \"Cancel\",IDCANCEL,1,1,1,1\r\n"
-                    + "    PUSHBUTTON \"Wait\",IDTIMEOUT,1,1,1,1\r\nEND\r\n\r\nSTRINGTABLE\r\nBEGIN\r\n    IDS_ONE \"One\"\r\nEND\r\n");
+                string l_Header = l_Folder.Write("res.h", "#define  IDD_MAIN    102\r\n#define IDC_STATIC   -1\r\n#define\tIDS_ONE\t7\r\n#define\tIDR_MENU\t128\r\n// #define IDS_NOT_AN_ID text\r\n");
+                string l_Resource = l_Folder.Write("res.rc", "IDR_MENU\tMENU\r\nBEGIN\r\n    MENUITEM \"One\",\tIDS_ONE\r\nEND\r\n\r\nIDD_MAIN\tDIALOGEX 0, 0, 10, 10\r\nBEGIN\r\n    LTEXT \"Text\",IDC_STATIC,1,1,1,1\r\n    PUSHBUTTON \"Cancel\",IDCANCEL,1,1,1,1\r\n"
+                    + "    PUSHBUTTON \"Wait\",IDTIMEOUT,1,1,1,1\r\nEND\r\n\r\nSTRINGTABLE\r\nBEGIN\r\n    IDS_ONE\t\"One two\"\r\nEND\r\n");
 
                 CoreTemp l_CoreTemp = new ResourceParser(l_Header, l_Resource, m_Logger).Parse();
 
@@ -27,7 +29,8 @@ namespace CoreTempTranslator.Tests
                 Assert.Equal(102, l_CoreTemp.Dialogs.Single().Id);
                 Assert.Equal(string.Empty, l_CoreTemp.Dialogs.Single().Caption);
                 Assert.Equal(new[] { -1, 2, 3200 }, l_CoreTemp.Dialogs.Single().Controls.Select(c => c.Id));
-                Assert.Equal(7, l_CoreTemp.Strings.Single().Id);
+                Assert.Equal("7 One two", l_CoreTemp.Strings.Single().Id + " " + l_CoreTemp.Strings.Single().Value);
+                Assert.Equal(128, l_CoreTemp.Menus.Single().Id);
                 Assert.Null(new ResourceParser(l_Folder.File("none.h"), l_Resource, m_Logger).Parse());
             }
         }
@@ -58,6 +61,13 @@ namespace CoreTempTranslator.Tests
 
                 Assert.False(Serializer.DeserializeXml(l_Folder.Write("broken.lng", "<CoreTemp><Strings>"), out l_Loaded, m_Logger));
                 Assert.False(Serializer.DeserializeXml(l_Folder.File("none.lng"), out l_Loaded, m_Logger));
+
+                using (TinyXmlTextWriter l_Writer = new TinyXmlTextWriter(l_Folder.File("tiny.lng"), Encoding.UTF8))
+                {
+                    l_Writer.WriteElementString("Value", "a\nb\r\nc\td & <e>");
+                }
+                Assert.Contains("<Value>a&#10;b&#13;&#10;c&#9;d &amp; &lt;e&gt;</Value>", File.ReadAllText(l_Folder.File("tiny.lng")));
+                Assert.Equal("a\nb\r\nc\td & <e>", XDocument.Load(l_Folder.File("tiny.lng"), LoadOptions.PreserveWhitespace).Root.Value);
             }
         }
 

@@ -2,6 +2,7 @@ namespace CoreTempTranslator.ObjectModel
 {
   using System;
   using System.IO;
+  using System.Security;
   using System.Text;
   using System.Xml;
 
@@ -25,11 +26,12 @@ namespace CoreTempTranslator.ObjectModel
     
     public override void WriteString(string text)
     {
+      text = SecurityElement.Escape(text);
       text = text.Replace("\t", "&#9;");
-      text = text.Replace("\r", "&#10;");
-      text = text.Replace("\n", "&#13;");
+      text = text.Replace("\r", "&#13;");
+      text = text.Replace("\n", "&#10;");
       
-      base.WriteString(text);
+      WriteRaw(text);
     }
   }
 }
