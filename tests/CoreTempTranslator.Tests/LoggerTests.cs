@@ -59,6 +59,13 @@ namespace CoreTempTranslator.Tests
         public void TextFile_IsCreatedAnew_AppendedTo_OrEnumerated()
         {
             log(LoggingTargets.TextFile, LoggingMode.Create, false, "first");
+            Logger l_Logger = new Logger("app", LoggingTargets.TextFile, LoggingMode.Create);
+            l_Logger.BeginLogging();
+            l_Logger.Write("before the end");
+            l_Logger.EndLogging();
+            l_Logger.Write("after the end");
+            Assert.Equal(new[] { "before the end" }, File.ReadAllLines("app.log"));
+
             log(LoggingTargets.TextFile, LoggingMode.Create, false, "second");
             Assert.Equal(new[] { "[Test]: second 1" }, File.ReadAllLines("app.log"));
 

@@ -166,6 +166,7 @@ namespace Logging
             if ( this.logTxt != null )
             {
                 this.logTxt.Close();
+                this.logTxt = null;
             }
 
             // Serialize the XML file out to disk.
