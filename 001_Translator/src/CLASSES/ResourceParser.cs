@@ -32,6 +32,9 @@ namespace CoreTempTranslator.ObjectModel
         private const string k_RegexMenuPopup = @"POPUP\s+"".*""";
         private const string k_RegexMenu = @"[a-zA-Z0-9_]+\s+MENU(EX)?\r\n(.*\r\n)*?END";
 
+        // The separators between a name and what follows it; the patterns above take a tab as well as a space.
+        private static readonly char[] k_Separators = { ' ', '\t' };
+
         private string m_HeaderPath;
         private string m_ResourcePath;
 
@@ -191,7 +194,7 @@ namespace CoreTempTranslator.ObjectModel
             m_Logger.Write(k_Parser, "Adding custom values");
             foreach (Match match in matches)
             {
-                idSplit = new List<string>(match.Value.Split(' ', '\t'));
+                idSplit = new List<string>(match.Value.Split(k_Separators));
                 idSplit.RemoveAll(value => value == string.Empty);
 
                 if (Int32.TryParse(idSplit[2], out id))
@@ -224,7 +227,7 @@ namespace CoreTempTranslator.ObjectModel
                 foreach (Match match in matches)
                 {
                     str = new CoreTempString();
-                    str.IdName = match.Value.Substring(0, match.Value.IndexOfAny(new char[] { ' ', '\t' }));
+                    str.IdName = match.Value.Substring(0, match.Value.IndexOfAny(k_Separators));
                     str.Value = match.Value.Substring(match.Value.IndexOf('"'));
                     str.Value = str.Value.Substring(1, str.Value.Length - 2);
                     str.Id = m_IdValues[str.IdName];
@@ -279,7 +282,7 @@ namespace CoreTempTranslator.ObjectModel
                 regEx = new Regex(k_RegexDialogId);
                 Match matchId = regEx.Match(rawDialog);
 
-                ids = matchId.Value.Split(' ', '\t');
+                ids = matchId.Value.Split(k_Separators);
                 dialog.IdName = ids[0];
                 dialog.Id = m_IdValues[ids[0]];
 
@@ -354,7 +357,7 @@ namespace CoreTempTranslator.ObjectModel
                 regEx = new Regex(k_RegexMenuId);
                 Match matchId = regEx.Match(rawData);
 
-                coreTempMenu.IdName = matchId.Value.Substring(0, matchId.Value.IndexOfAny(new char[] { ' ', '\t' }));
+                coreTempMenu.IdName = matchId.Value.Substring(0, matchId.Value.IndexOfAny(k_Separators));
                 coreTempMenu.Id = m_IdValues[coreTempMenu.IdName];
 
                 m_Logger.Write(k_Parser, coreTempMenu.IdName);
