@@ -212,25 +212,25 @@ namespace Logging
                 logString += value;
                 
                 // Log to the console.
-                if ( ( (UInt32)this.LoggingTargets & (UInt32)LoggingTargets.Console ) == (UInt32)LoggingTargets.Console )
+                if ( ( this.LoggingTargets & LoggingTargets.Console ) == LoggingTargets.Console )
                 {
                     Console.WriteLine( logString );
                 }
 
                 // Log to the debugger output.
-                if ( ( (UInt32)this.LoggingTargets & (UInt32)LoggingTargets.Debug ) == (UInt32)LoggingTargets.Debug )
+                if ( ( this.LoggingTargets & LoggingTargets.Debug ) == LoggingTargets.Debug )
                 {
                     System.Diagnostics.Debug.WriteLine ( logString );
                 }
 
                 // Log to text file if active.
-                if ( ( (UInt32)this.LoggingTargets & (UInt32)LoggingTargets.TextFile ) == (UInt32)LoggingTargets.TextFile && this.logTxt != null )
+                if ( ( this.LoggingTargets & LoggingTargets.TextFile ) == LoggingTargets.TextFile && this.logTxt != null )
                 {
                     this.logTxt.WriteLine( logString );
                 }
 
                 // Log to XML file if active.
-                if ( ( (UInt32)this.LoggingTargets & (UInt32)LoggingTargets.XmlFile ) == (UInt32)LoggingTargets.XmlFile 
+                if ( ( this.LoggingTargets & LoggingTargets.XmlFile ) == LoggingTargets.XmlFile 
                      && this.logXml != null )
                 {
                     LogFileLogEntry entry = new LogFileLogEntry();
@@ -270,7 +270,7 @@ namespace Logging
         private void OpenFiles()
         {
             // text file section.
-            if ( ( ( UInt32 )this.LoggingTargets & ( UInt32 )LoggingTargets.TextFile ) == ( UInt32 )LoggingTargets.TextFile )
+            if ( ( this.LoggingTargets & LoggingTargets.TextFile ) == LoggingTargets.TextFile )
             {
                 if ( this.LoggingMode == LoggingMode.Append )
                 {
@@ -294,7 +294,7 @@ namespace Logging
             }
 
             // Xml file section.
-            if ( ( ( UInt32 )this.LoggingTargets & ( UInt32 )LoggingTargets.XmlFile ) == ( UInt32 )LoggingTargets.XmlFile )
+            if ( ( this.LoggingTargets & LoggingTargets.XmlFile ) == LoggingTargets.XmlFile )
             {
                 this.logXmlPath = String.Empty;
 
