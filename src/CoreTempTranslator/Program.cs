@@ -79,10 +79,10 @@ namespace CoreTempTranslator
 
         for (int i = 1; i < l_Arguments.Count; ++i)
         {
-          string m_Arg = l_Arguments[i].Trim().ToLower();
-          if (l_Regex.IsMatch(m_Arg))
+          string l_Arg = l_Arguments[i].Trim().ToLower();
+          if (l_Regex.IsMatch(l_Arg))
           {
-            string l_Xml = m_Arg;
+            string l_Xml = l_Arg;
             if (l_Xml.EndsWith(@".lng"))
             {
               m_Xml = l_Xml;
@@ -93,9 +93,9 @@ namespace CoreTempTranslator
               m_Logger.Write(k_Error, k_ErrorSupportedFile, l_Xml);
             }
           }
-          else if (m_Arg.StartsWith(@"/rc:") || m_Arg.StartsWith(@"/resource:"))
+          else if (l_Arg.StartsWith(@"/rc:") || l_Arg.StartsWith(@"/resource:"))
           {
-            string l_Resource = m_Arg.Substring(m_Arg.IndexOf(':') + 1);
+            string l_Resource = l_Arg.Substring(l_Arg.IndexOf(':') + 1);
             if (l_Regex.IsMatch(l_Resource))
             {
               if (File.Exists(l_Resource))
@@ -112,9 +112,9 @@ namespace CoreTempTranslator
               m_Logger.Write(k_Error, k_ErrorPath, @"resource");
             }
           }
-          else if (m_Arg.StartsWith(@"/h:") || m_Arg.StartsWith(@"/header:"))
+          else if (l_Arg.StartsWith(@"/h:") || l_Arg.StartsWith(@"/header:"))
           {
-            string l_Header = m_Arg.Substring(m_Arg.IndexOf(':') + 1);
+            string l_Header = l_Arg.Substring(l_Arg.IndexOf(':') + 1);
             if (l_Regex.IsMatch(l_Header))
             {
               if (File.Exists(l_Header))
@@ -131,27 +131,27 @@ namespace CoreTempTranslator
               m_Logger.Write(k_Error, k_ErrorPath, @"header");
             }
           }
-          else if (m_Arg.StartsWith(@"/c:") || m_Arg.StartsWith(@"/culture:"))
+          else if (l_Arg.StartsWith(@"/c:") || l_Arg.StartsWith(@"/culture:"))
           {
             string l_Culture = l_Arguments[i].Trim();
             m_LanguageInfo.Culture = l_Culture.Substring(l_Culture.IndexOf(':') + 1);
           }
-          else if (m_Arg.StartsWith(@"/n:") || m_Arg.StartsWith(@"/name:"))
+          else if (l_Arg.StartsWith(@"/n:") || l_Arg.StartsWith(@"/name:"))
           {
             string l_Name = l_Arguments[i].Trim();
             m_LanguageInfo.Name = l_Name.Substring(l_Name.IndexOf(':') + 1);
           }
-          else if (m_Arg == @"/rtl")
+          else if (l_Arg == @"/rtl")
           {
             m_LanguageInfo.RightToLeft = true;
           }
-          else if (m_Arg == @"/s" || m_Arg == @"/silent")
+          else if (l_Arg == @"/s" || l_Arg == @"/silent")
           {
             m_SilentMode = true;
           }
           else
           {
-            m_Logger.Write(k_Error, k_ErrorArgument, m_Arg);
+            m_Logger.Write(k_Error, k_ErrorArgument, l_Arg);
           }
         }
 
