@@ -9,7 +9,7 @@ using Xunit;
 
 namespace CoreTempTranslator.Tests
 {
-    /// <summary>The rules the jobs rest on: ids from the header, escape sequences through save and load, and the merge.</summary>
+    /// <summary>The rules that template generation and the window rest on: ids from the header, escape sequences through save and load, and the merge.</summary>
     public class RulesTests
     {
         private readonly Logger m_Logger = new Logger("test", LoggingTargets.None);
